@@ -1,0 +1,36 @@
+using System.Threading;
+
+namespace Intelligent_standby_list_cleaner_ISLC
+{
+    internal class Tools
+    {
+        private static CancellationTokenSource _cancellationTokenSource;
+        /// <summary>
+        /// Never replaced, so CancelTokenWait works only once; later calls hit a disposed source.
+        /// </summary>
+        private static readonly CancellationTokenSource _cancellationTokenSourceWait = new CancellationTokenSource();
+
+        public static void CancelToken()
+        {
+            _cancellationTokenSource?.Cancel();
+        }
+
+        public static void NewToken()
+        {
+            _cancellationTokenSource?.Dispose();
+            _cancellationTokenSource = new CancellationTokenSource();
+        }
+
+        public static void CancelTokenWait()
+        {
+            _cancellationTokenSourceWait.Cancel();
+            _cancellationTokenSourceWait.Dispose();
+        }
+
+        public static bool IsCancelled()
+        {
+            // NewToken must run first; until then the field is null.
+            return _cancellationTokenSource.IsCancellationRequested;
+        }
+    }
+}
