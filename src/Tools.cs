@@ -5,10 +5,7 @@ namespace Intelligent_standby_list_cleaner_ISLC
     internal class Tools
     {
         private static CancellationTokenSource _cancellationTokenSource;
-        /// <summary>
-        /// Never replaced, so CancelTokenWait works only once; later calls hit a disposed source.
-        /// </summary>
-        private static readonly CancellationTokenSource _cancellationTokenSourceWait = new CancellationTokenSource();
+        private static CancellationTokenSource _cancellationTokenSourceWait = new CancellationTokenSource();
 
         public static void CancelToken()
         {
@@ -25,6 +22,7 @@ namespace Intelligent_standby_list_cleaner_ISLC
         {
             _cancellationTokenSourceWait.Cancel();
             _cancellationTokenSourceWait.Dispose();
+            _cancellationTokenSourceWait = new CancellationTokenSource();
         }
 
         public static bool IsCancelled()

@@ -1,0 +1,6 @@
+namespace ISLC.Core.Services
+{
+    public class AppEnumeratorApi
+    {
+    }
+}
