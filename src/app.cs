@@ -25,7 +25,6 @@ public partial class App
     public static AppSettings AppSettings { get; private set; }
     public static IAppMonitor Monitor { get; }
     private static readonly AppEnumeratorApi _apiEnumerator;
-    private bool _saved;
 
     static App()
     {
@@ -58,19 +57,13 @@ public partial class App
         {
             // Save settings when Windows (user) is shutting down
             SettingsManager.Save(AppSettings);
-            // Set to true so that you do not save settings in OnExit() in case the user deny to exit/shutdown later and OnExit() is still fired
-            _saved = true;
         }
-
-        // Stop subscribing
-        // Should not be needed as we are exiting the app, but just in case
-        SystemEvents.SessionEnding -= SystemEvents_SessionEnding;
     }
 
     protected override void OnExit(ExitEventArgs e)
     {
-        // _saved stops a second save when SessionEnding has already saved and the app then exits.
-        if (!AppState.RunOnce && !_saved)
+        // Saved again here, as the session end may have been cancelled and settings changed since.
+        if (!AppState.RunOnce)
         {
             SettingsManager.Save(AppSettings);
         }
