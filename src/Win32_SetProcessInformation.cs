@@ -92,12 +92,10 @@ namespace Intelligent_standby_list_cleaner_ISLC
                 // the struct matching piClass; a mismatched struct would write a layout the size
                 // check does not cover.
                 Marshal.StructureToPtr(processInfo, itPtr, false);
-                var setProcessInfoRez = SetProcessInformation(handle, piClass, itPtr, infoSize);
+                var setResult = SetProcessInformation(handle, piClass, itPtr, infoSize);
                 Marshal.FreeHGlobal(itPtr);
 
-                // Comparing with false converts the native nonzero BOOL result into true; the last
-                // error is not captured because SetLastError is false.
-                return setProcessInfoRez != Convert.ToBoolean(0);
+                return setResult;
             }
             else
             {
@@ -127,10 +125,10 @@ namespace Intelligent_standby_list_cleaner_ISLC
                 // The buffer is read back even when the call fails, so processInfo then holds
                 // whatever the uninitialized allocation contained; check the return value before
                 // using it.
-                var zGetPInfoRez = GetProcessInformation(handle, piClass, itPtr, infoSize);
+                var getResult = GetProcessInformation(handle, piClass, itPtr, infoSize);
                 processInfo = Marshal.PtrToStructure(itPtr, infoType);
                 Marshal.FreeHGlobal(itPtr);
-                return zGetPInfoRez != 0;
+                return getResult != 0;
             }
             else
             {
