@@ -13,17 +13,15 @@ namespace Intelligent_standby_list_cleaner_ISLC
 
                 // StateMask 0 with the bit set in ControlMask asks Windows to switch that
                 // throttling off for this process.
-                processPowerThrottling.Version = 1;
-                processPowerThrottling.ControlMask = 0x4;
+                processPowerThrottling.Version = Win32_SetProcessInformation.PROCESS_POWER_THROTTLING_CURRENT_VERSION;
+                processPowerThrottling.ControlMask = Win32_SetProcessInformation.PROCESS_POWER_THROTTLING_IGNORE_TIMER_RESOLUTION;
                 processPowerThrottling.StateMask = 0;
 
                 using (var p = Process.GetCurrentProcess())
                 {
-                    var result = Win32_SetProcessInformation.SetProcessInfo(p.Handle,
+                    return Win32_SetProcessInformation.SetProcessInfo(p.Handle,
                         Win32_SetProcessInformation.PROCESS_INFORMATION_CLASS.ProcessPowerThrottling,
                         processPowerThrottling);
-
-                    return result;
                 }
             }
 
