@@ -40,7 +40,7 @@ namespace Intelligent_standby_list_cleaner_ISLC.ViewModels
              ExclusionList.Add(ProcessToAdd);
             // The settings receive a fresh list copied from the collection on every add, so the
             // saved list and the bound collection are separate objects after this point.
-            App.AppSettings.ExclusionList = ExclusionList.ToList<string>();
+            App.AppSettings.ExclusionList = ExclusionList.ToList();
             // Clearing the input makes CanAddProcess false, so the add command stays disabled
             // until a non-blank name is typed; duplicates are not checked.
             ProcessToAdd = string.Empty;
